@@ -47,6 +47,12 @@
                 </telerik:AjaxSetting>
             </AjaxSettings>
         </telerik:RadAjaxManager>
+        <telerik:RadWindowManager ID="RadWindowManager1" runat="server">
+            <Windows>
+                <telerik:RadWindow ID="informationWindow" runat="server" NavigateUrl="information.htm">
+                </telerik:RadWindow>
+            </Windows>
+        </telerik:RadWindowManager>
 
 
 
@@ -133,7 +139,7 @@
                                                 </asp:Label><span class="requiredField">*</span>
                                             </td>
                                             <td style="height: 30px; vertical-align: top; padding-top: 10px;"><asp:TextBox ID="UserName" runat="server" Width="356px" MaxLength="100" AutoPostBack="True">
-                                                </asp:TextBox>&nbsp;<asp:ImageButton ID="HelpButton" runat="server" ImageUrl="~/images/black-information-16.png" Width="14px" Height="14px" ImageAlign="TextTop" OnClientClick="viewInformation();" ToolTip="Click for important information about this account" TabIndex="101" CausesValidation="False" style="padding-left: 2px;" />
+                                                </asp:TextBox>&nbsp;<asp:ImageButton ID="HelpButton" runat="server" ImageUrl="~/images/black-information-16.png" Width="14px" Height="14px" ImageAlign="TextTop" OnClientClick="return viewInformation();" ToolTip="Click for important information about this account" TabIndex="101" CausesValidation="False" style="padding-left: 2px;" />
                                             </td>
                                             <td style="height: 30px; vertical-align: middle;">
                                                 <asp:Label ID="Label15" runat="server" Text="Privleged Account Password">
