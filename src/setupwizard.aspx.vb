@@ -1,13 +1,15 @@
 Imports System
 Imports System.DirectoryServices
 Imports System.IO
+Imports System.Security.Cryptography
+Imports System.Text
 Imports System.Web.UI.WebControls
 Imports System.Xml.Linq
 
 Partial Class admin_passwordresetportal_setupwizard
     Inherits System.Web.UI.Page
 
-    ' The saved settings: one element for each field, named by the field's ID
+    ' The saved settings: one element for each field, named by the field's ID; the passwords encrypted for the account the site runs as
     Private ReadOnly Property SettingsFile As String
         Get
             Return Server.MapPath("~/App_Data/settings.xml")
@@ -31,6 +33,7 @@ Partial Class admin_passwordresetportal_setupwizard
             Dim settings As XElement = XElement.Load(SettingsFile)
             For Each field As TextBox In SettingsFields()
                 field.Text = settings.Element(field.ID).Value
+                If field.TextMode = TextBoxMode.Password Then field.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(field.Text), Nothing, DataProtectionScope.CurrentUser))
             Next
         End If
         ' Password boxes render no text of their own: their value attribute keeps what they hold across postbacks
@@ -42,7 +45,7 @@ Partial Class admin_passwordresetportal_setupwizard
         If Not Page.IsValid Then Return
         Dim settings As New XElement("settings")
         For Each field As TextBox In SettingsFields()
-            settings.Add(New XElement(field.ID, field.Text))
+            settings.Add(New XElement(field.ID, If(field.TextMode = TextBoxMode.Password, Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(field.Text), Nothing, DataProtectionScope.CurrentUser)), field.Text)))
         Next
         Directory.CreateDirectory(Server.MapPath("~/App_Data"))
         settings.Save(SettingsFile)

@@ -52,6 +52,10 @@ Public Class SetupWizardTests
         form("DomainControllers") = "adserver" & DateTime.Now.Ticks
         form("__EVENTTARGET") = "SaveButton"
         Assert.Contains("The settings have been saved", Await PostBack(form))
+        ' The passwords are not stored as typed
+        Dim stored As String = IO.File.ReadAllText(IO.Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "src", "App_Data", "settings.xml"))
+        Assert.DoesNotContain(form("Password"), stored)
+        Assert.DoesNotContain(form("EventLogPrivPassword"), stored)
         Dim page As String = Await client.GetStringAsync(PageUrl)
         For Each name As String In GoodForm().Keys
             Assert.Equal(form(name), FieldValue(page, name))
